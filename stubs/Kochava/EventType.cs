@@ -1,0 +1,9 @@
+// Stand-in for the Kochava tracker SDK's standard event types.
+namespace Kochava
+{
+	public enum EventType
+	{
+		AdView,
+		Purchase
+	}
+}
