@@ -96,14 +96,14 @@ public class ArenaFood : SnakeSpawnObject
 	}
 
 	/// <summary>
-	/// Despite the name, this counts the inactive pool entries.
+	/// Counts the pool entries in play.
 	/// </summary>
 	public static int countActive()
 	{
 		int count = 0;
 		for (int i = 0; i < sList.Count; i++)
 		{
-			if (!sList[i].isActive())
+			if (sList[i].isActive())
 			{
 				count++;
 			}

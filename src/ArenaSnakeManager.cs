@@ -381,7 +381,7 @@ public class ArenaSnakeManager : ArenaManager {
 
 	public void spawnMoney() {
 		// Skips when the money count on the field is already at the balance maximum.
-		if(challengeManager != null && challengeManager.current.food != null && ArenaMoney.countActive() >= challengeManager.current.money.count_max) {
+		if(challengeManager != null && challengeManager.current.money != null && ArenaMoney.countActive() >= challengeManager.current.money.count_max) {
 			return;
 		}
 
@@ -400,7 +400,7 @@ public class ArenaSnakeManager : ArenaManager {
 	}
 
 	public void spawnBlock() {
-		if(challengeManager != null && challengeManager.current.food != null && ArenaFood.countActive() >= challengeManager.current.bloc.count_max) {
+		if(challengeManager != null && challengeManager.current.bloc != null && ArenaBlock.countActive() >= challengeManager.current.bloc.count_max) {
 			return;
 		}
 

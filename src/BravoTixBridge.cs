@@ -483,6 +483,7 @@ public abstract class BravoTixBridgeObject
 	public BravoTixBridgeObject()
 	{
 		xmed_setup_callbacks();
+		setupViewManager();
 		log("created");
 	
 	}

@@ -220,7 +220,7 @@ public class ScreenIngame : ScreenSnake {
 	public void act_call_challenge() {
 		play_menu_sound("ingame, call challenge");
 
-		ScreensManager.get().call("challenge", string.Empty);
+		ScreensManager.get().call("challenges", string.Empty);
 	}
 
 	public override string toString() {

@@ -29,7 +29,7 @@ public class ScreenSkins : ScreenGridChecklist {
 	protected override void event_unlock(SOUiGridItem item) {
 		base.event_unlock(item);
 
-		play_menu_sound("skins, event unlock");
+		ScreenSnake.play_menu_sound("skins, event unlock");
 
 
 		// The unlock is added first, so the count already includes this skin and the coin total is
@@ -44,7 +44,7 @@ public class ScreenSkins : ScreenGridChecklist {
 		SOUiGridItem skinSelection = selector.items[selectIdx];
 		DataTrackingBridge.log_skinSelected(skinSelection.name);
 		
-		play_menu_sound("skins, event selection");
+		ScreenSnake.play_menu_sound("skins, event selection");
 	}
 
 	public override void setupSpecific(int absIdx, SOUiGridItem soItem, Transform trItem) {
