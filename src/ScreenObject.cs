@@ -1,9 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// A screen: the canvases under it, shown and hidden together. It registers with the ScreensManager
-/// under its object name, starts visible when its scene shows one of its canvases, updates only
-/// while visible, and goes back on the Escape key while it is the screen the manager opened.
+/// A screen: the canvases under it. Showing or hiding it switches its outer canvases; a canvas
+/// nested in another keeps its own state and shows while its outer one does. It registers with the
+/// ScreensManager under its object name, starts visible when its scene shows an outer canvas,
+/// updates only while visible, and goes back on the Escape key while it is the screen the manager
+/// opened.
 /// </summary>
 public class ScreenObject : EngineObject {
 
@@ -15,7 +17,7 @@ public class ScreenObject : EngineObject {
 
 		canvases = GetComponentsInChildren<Canvas>();
 		for(int i = 0; i < canvases.Length; i++) {
-			if(canvases[i].enabled) visible = true;
+			if(isOuter(canvases[i]) && canvases[i].enabled) visible = true;
 		}
 
 		ScreensManager.get().register(this);
@@ -49,7 +51,13 @@ public class ScreenObject : EngineObject {
 
 	protected void setVisibility(bool flag) {
 		visible = flag;
-		for(int i = 0; i < canvases.Length; i++) canvases[i].enabled = flag;
+		for(int i = 0; i < canvases.Length; i++) {
+			if(isOuter(canvases[i])) canvases[i].enabled = flag;
+		}
+	}
+
+	protected bool isOuter(Canvas canvas) {
+		return canvas.transform.parent == null || canvas.transform.parent.GetComponentInParent<Canvas>() == null;
 	}
 
 	public bool isVisible() {

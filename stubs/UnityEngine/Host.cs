@@ -20,9 +20,6 @@ namespace UnityEngine
 		/// <summary>True once the game asked to quit; the start then ends the run.</summary>
 		public static bool quitRequested { get; internal set; }
 
-		/// <summary>True while the app is in the background: no frame runs.</summary>
-		public static bool paused { get; private set; }
-
 		public static void RegisterScene(string name, Action build)
 		{
 			scenes[name] = build;
@@ -59,7 +56,6 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
-			if (paused) return;
 			Time.frameCount++;
 			Time.now += Time.deltaTime;
 			List<Action> answers = nextFrame;
@@ -131,8 +127,6 @@ namespace UnityEngine
 		/// <summary>The app goes to the background (true) or comes back: scripts get OnApplicationPause.</summary>
 		public static void Pause(bool pause)
 		{
-			if (paused == pause) return;
-			paused = pause;
 			foreach (MonoBehaviour script in scripts(objects.ToArray())) startCoroutineOf(script, send(script, "OnApplicationPause", pause));
 		}
 
