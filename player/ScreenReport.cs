@@ -12,13 +12,15 @@ using UnityEngine.UI;
 public static class ScreenReport {
 
 	/// <summary>
-	/// Shown: active, inside at least one canvas, every canvas above it enabled, its own image too.
+	/// Shown: active, inside at least one canvas, every canvas above it enabled, its own image or
+	/// text too.
 	/// </summary>
 	public static bool isShown(Transform tr) {
 		if(!tr.gameObject.activeInHierarchy) return false;
 
-		Image own = tr.GetComponent<Image>();
-		if(own != null && !own.enabled) return false;
+		Image image = tr.GetComponent<Image>();
+		Text text = tr.GetComponent<Text>();
+		if(image != null && !image.enabled || text != null && !text.enabled) return false;
 
 		bool inCanvas = false;
 		for(Transform p = tr; p != null; p = p.parent) {
