@@ -581,6 +581,7 @@ public abstract class BravoTixBridgeObject
 
 		yield return null;
 
+		coInfo = null;
 		// A failure here triggers xmed_setup_fail, which can loop straight back into request.
 		if( requestFailed )
 		{
@@ -595,7 +596,6 @@ public abstract class BravoTixBridgeObject
 			xmed_setup_show( null);
 		}
 
-		coInfo = null;
 		log("got to end of coroutine");
 	}
 

@@ -152,9 +152,11 @@ public class StartTests {
 	[Fact]
 	public void analyticsReachBothStandInsWithTheirParameters() {
 		GameRun.boot();
+		GameRun.run("press home/canvas_home/skins", "press skins/canvas_skins/grid/row_0/item_1", "press skins/canvas_skins/back");
 		GameRun.tap();
 
 		string log = GameRun.log();
+		Assert.Contains("[firebase] event skinunlocked item_name=skin_lava price=10 totalUnlockedSkins=1 currency=5 currency=coin\n", log.Replace("\r", ""));
 		Assert.Contains("[kochava] initialise", log);
 		Assert.Contains("[firebase] screen home (ScreenHome)", log);
 		Assert.Contains("[firebase] event firstround", log);
