@@ -47,6 +47,14 @@ public static class GameRun {
 		find<SnakeHead>().rotateStick(Vector2.up);
 	}
 
+	/// <summary>Plays the challenge stored as selected, as the popup's Play does, past its start freeze.</summary>
+	public static void challenge(int index) {
+		PlayerPrefs.SetInt("challenges_selection", index);
+		ChallengeManager.get().call();
+		run("wait 1.1");
+		quiet();
+	}
+
 	/// <summary>Clears the arena and stops its spawn timers, so only what a test places is there.</summary>
 	public static void quiet() {
 		ArenaSnakeManager arena = ArenaSnakeManager.getInstance();

@@ -67,10 +67,7 @@ public class MenuTests {
 	[Fact]
 	public void blocksKillInTheSurvivalChallengeEvenAnEatableOne() {
 		GameRun.boot();
-		PlayerPrefs.SetInt("challenges_selection", 0);
-		ChallengeManager.get().call();
-		GameRun.run("wait 1.1");
-		GameRun.quiet();
+		GameRun.challenge(0);
 		GameRun.ahead(ArenaBlock.get(), 0, 1);
 		GameRun.run("wait 2");
 
@@ -82,29 +79,19 @@ public class MenuTests {
 	[Fact]
 	public void theClockWinsASurvivalAndLosesARace() {
 		GameRun.boot();
-		PlayerPrefs.SetInt("challenges_selection", 0);
-		ChallengeManager.get().call();
-		GameRun.run("wait 1");
-		GameRun.quiet();
-		GameRun.run("wait 20.5");
+		GameRun.challenge(0);
+		GameRun.run("wait 20");
 		Assert.Equal("Success !", GameRun.text("ingame/canvas_ingame/c_challenge_end/label_state"));
 
-		PlayerPrefs.SetInt("challenges_selection", 1);
-		ChallengeManager.get().call();
-		GameRun.run("wait 1");
-		GameRun.quiet();
-		GameRun.run("wait 34");
+		GameRun.challenge(1);
+		GameRun.run("wait 33.5");
 		Assert.Equal("Failed !", GameRun.text("ingame/canvas_ingame/c_challenge_end/label_state"));
 	}
 
 	[Fact]
 	public void theComboChallengeIsWonByItsMultiplierCount() {
 		GameRun.boot();
-		PlayerPrefs.SetInt("challenges_selection", 2);
-		ChallengeManager.get().call();
-		GameRun.run("wait 1.1");
-		GameRun.quiet();
-		GameRun.find<SnakeHead>().rotateStick(Vector2.up);
+		GameRun.challenge(2);
 		for(int i = 0; i < 3; i++) {
 			GameRun.ahead(ArenaBlock.get(), 0, 1);
 			GameRun.run("wait 0.1");

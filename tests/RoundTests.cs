@@ -67,6 +67,11 @@ public class RoundTests {
 
 		GameRun.run("wait 4");
 		Assert.False(food.isActive());
+
+		GameRun.label(block).setCount(9);
+		block.GetComponent<Timer>().setupForTimeout();
+		GameRun.run("wait 0.1");
+		Assert.Equal(9, GameRun.label(block).getIntCount());
 	}
 
 	[Fact]
