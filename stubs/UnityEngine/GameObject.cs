@@ -37,10 +37,10 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			if (active == value) return;
-			List<GameObject> before = subtree(true);
+			List<GameObject> changed = subtree(true);
 			active = value;
-			foreach (GameObject go in before) Host.activationChanged(go);
-			if (value) foreach (GameObject go in subtree(true)) Host.activationChanged(go);
+			if (value) changed = subtree(true);
+			foreach (GameObject go in changed) Host.activationChanged(go);
 		}
 
 		internal List<GameObject> subtree(bool activeOnly)
