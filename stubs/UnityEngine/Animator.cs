@@ -18,9 +18,6 @@ namespace UnityEngine
 		State playing;
 		float elapsed;
 
-		/// <summary>The state played last.</summary>
-		public string currentState { get; private set; }
-
 		/// <summary>Scene setup: a state with its length and the method its end event sends.</summary>
 		public void AddState(string stateName, float length, string eventMethod)
 		{
@@ -29,7 +26,6 @@ namespace UnityEngine
 
 		public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
 		{
-			currentState = stateName;
 			states.TryGetValue(stateName, out playing);
 			elapsed = 0;
 		}

@@ -20,13 +20,9 @@ namespace UnityEngine
 
 		public static Color white { get { return new Color(1, 1, 1); } }
 
-		public static Color black { get { return new Color(0, 0, 0); } }
-
 		public static Color red { get { return new Color(1, 0, 0); } }
 
 		public static Color green { get { return new Color(0, 1, 0); } }
-
-		public static Color blue { get { return new Color(0, 0, 1); } }
 
 		public static Color yellow { get { return new Color(1, 0.92f, 0.016f); } }
 

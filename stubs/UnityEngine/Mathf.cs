@@ -14,10 +14,6 @@ namespace UnityEngine
 
 		public static int Min(int a, int b) { return a < b ? a : b; }
 
-		public static float Min(float a, float b) { return a < b ? a : b; }
-
-		public static float Abs(float f) { return Math.Abs(f); }
-
 		public static int Clamp(int value, int min, int max) { return value < min ? min : value > max ? max : value; }
 
 		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }

@@ -1,22 +1,19 @@
-// Stand-in for the Unity engine's ParticleSystem: a burst with a start colour, played or stopped.
+// Stand-in for the Unity engine's ParticleSystem: a burst with a start colour; the renderer that
+// would draw it is not there, so playing and stopping draw nothing.
 namespace UnityEngine
 {
 	public class ParticleSystem : Component
 	{
 		Color startColor = Color.white;
 
-		public bool isPlaying { get; private set; }
-
 		public MainModule main { get { return new MainModule(this); } }
 
 		public void Play()
 		{
-			isPlaying = true;
 		}
 
 		public void Stop()
 		{
-			isPlaying = false;
 		}
 
 		public struct MainModule

@@ -26,12 +26,6 @@ namespace UnityEngine
 			set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
 		}
 
-		public Quaternion localRotation
-		{
-			get { return localRot; }
-			set { localRot = value; }
-		}
-
 		public Quaternion rotation
 		{
 			get { return parentTransform == null ? localRot : parentTransform.rotation * localRot; }
