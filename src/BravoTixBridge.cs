@@ -344,7 +344,8 @@ public class BravoTixBridgeInterstitial : BravoTixBridgeObject
 		log("INTERSTITIAL xmed_setup_request()");
 		interstitial_ready = false;
 
-        // A new view is created per request; the previous one is not destroyed here.
+        // A new view is created per request; the previous one is destroyed first.
+        destroy();
         interstitialView = new InterstitialView();
 		interstitialView.LoadAd( null);
 	}
@@ -365,14 +366,15 @@ public class BravoTixBridgeInterstitial : BravoTixBridgeObject
 		base.xmed_setup_show(onDone);
 
 		log("INTERSTITIAL xmed_setup_show()");
-        // If the ad is not loaded, nothing is shown and onAdSolved is not called here.
-        if (interstitialView.IsLoaded())
+        // If the ad is not loaded, nothing is shown and the show ends as a play failure.
+        if (isLoaded())
         {
             interstitialView.Show();
         }
         else
         {
         	log("!interstitialView.IsLoaded() | not ready yet");
+        	event_play_fail();
         }
 	}
     public void HandleInterstitialLoaded()
@@ -587,6 +589,7 @@ public abstract class BravoTixBridgeObject
 		{
 			// failed, going to end
 			log("request failed, calling failed process setup end");
+			adShowRequested = false;
 			xmed_setup_fail();
 		}
 		else if( adShowRequested)

@@ -40,8 +40,8 @@ public class BravoTixBridgeRwdVideo : BravoTixBridgeObject
 	}
 
 	/// <summary>
-	/// Each request replaces the previous view with a fresh one, so only the latest view's state is
-	/// reported.
+	/// Each request destroys the previous view and makes a fresh one, so only the latest view's state
+	/// is reported.
 	/// </summary>
 	protected override void xmed_setup_request(string location) {
 		base.xmed_setup_request(location);
@@ -51,6 +51,7 @@ public class BravoTixBridgeRwdVideo : BravoTixBridgeObject
 
 		log ("[[RWDV-REQUEST]] RWDVIDEO Request");
 
+		destroy();
 		this.rwdVideoView = new RwdVideoView();
 		this.rwdVideoView.LoadAd(null);
 	}
@@ -68,16 +69,17 @@ public class BravoTixBridgeRwdVideo : BravoTixBridgeObject
 	}
 
 	/// <summary>
-	/// When nothing is loaded the show request is only logged and no event follows here.
+	/// When nothing is loaded the show is logged and ends as a play failure.
 	/// </summary>
 	protected override void xmed_setup_show(Action<bool> onDone = null) {
 		base.xmed_setup_show(onDone);
 
 		// Unique to RwdVideoView
-		if ( this.rwdVideoView.IsLoaded() ) {
+		if ( isLoaded() ) {
 			this.rwdVideoView.Show();
 		} else {
 			log ("[[RWDV-SHOW]] ShowRwdVideo() | Rwd Video is not ready yet");
+			event_play_fail();
 		}
 	}
 

@@ -38,7 +38,26 @@ public class AdsTests {
 		Assert.False(BravoTixBridgeRwdVideo.rwdVideo_ready);
 		Assert.True(GameRun.log().Split("RWDVIDEO Request").Length > before + 2);
 
+		int opened = GameRun.log().Split("[[OPEN]]").Length;
 		GameRun.run("online", "wait 0.2");
 		Assert.True(BravoTixBridgeRwdVideo.rwdVideo_ready);
+		Assert.Equal(opened, GameRun.log().Split("[[OPEN]]").Length);
+	}
+
+	[Fact]
+	public void aShowWithNothingLoadedReportsFalseAndFreesTheButtons() {
+		GameRun.fresh();
+		DataTrackingBridge.request_buffer = false;
+		GameScenes.register();
+		Host.Boot("boot");
+		Host.Run(4);
+		bool? video = null;
+		bool? interstitial = null;
+		BravoTixBridge.rwdVideo.show("never requested", done => video = done);
+		BravoTixBridge.interstitial.show("never requested", done => interstitial = done);
+
+		Assert.False(video);
+		Assert.False(interstitial);
+		Assert.False(BravoTixBridge.isWaitingToSpawnAds());
 	}
 }
