@@ -242,8 +242,8 @@ public class DorviNorDemoScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Handlers are attached whenever the component is enabled and nothing here detaches them, so
-	/// each re-enable adds another subscription.
+	/// Handlers are attached whenever the component is enabled and detached when it is disabled or
+	/// destroyed, so each event reaches a live script once.
 	/// </summary>
 	void OnEnable()
 	{
@@ -283,6 +283,46 @@ public class DorviNorDemoScript : MonoBehaviour
 		RwdVideoViewEventManager.OnRwdVideoClosed += HandleRwdVideoClosed;
 		RwdVideoViewEventManager.OnRwdVideoLeftApplication += HandleRwdVideoLeftApplication;
 		RwdVideoViewEventManager.OnRwdVideoExpiring += HandleRwdVideoExpiring;
+	}
+
+	void OnDisable()
+	{
+		BannerViewEventManager.OnBannerLoaded -= HandleBannerLoaded;
+		BannerViewEventManager.OnBannerFailedToLoad -= HandleBannerFailedToLoad;
+		BannerViewEventManager.OnBannerExpanded -= HandleBannerExpanded;
+		BannerViewEventManager.OnBannerClicked -= HandleBannerClicked;
+		BannerViewEventManager.OnBannerCollapsed -= HandleBannerCollapsed;
+		BannerViewEventManager.OnLeaveApplication -= HandleBannerLeftApplication;
+
+		InterstitialViewEventManager.OnInterstitialLoaded -= HandleInterstitialLoaded;
+		InterstitialViewEventManager.OnInterstitialFailedToLoad -= HandleInterstitialFailedToLoad;
+		InterstitialViewEventManager.OnInterstitialShown -= HandleInterstitialShown;
+		InterstitialViewEventManager.OnInterstitialClicked -= HandleInterstitialClicked;
+		InterstitialViewEventManager.OnInterstitialDismissed -= HandleInterstitialDismissed;
+		InterstitialViewEventManager.OnInterstitialLeaveApplication -= HandleInterstitialLeftApplication;
+		InterstitialViewEventManager.OnInterstitialExpiring -= HandleInterstitialExpiring;
+
+		VideoViewEventManager.OnVideoLoaded -= HandleVideoLoaded;
+		VideoViewEventManager.OnVideoFailedToLoad -= HandleVideoFailedToLoad;
+		VideoViewEventManager.OnVideoOpened -= HandleVideoOpened;
+		VideoViewEventManager.OnVideoStartedPlaying -= HandleVideoStartedPlaying;
+		VideoViewEventManager.OnVideoFailedToPlay -= HandleVideoFailedToPlay;
+		VideoViewEventManager.OnVideoClicked -= HandleVideoClicked;
+		VideoViewEventManager.OnVideoComplete -= HandleVideoComplete;
+		VideoViewEventManager.OnVideoClosed -= HandleVideoClosed;
+		VideoViewEventManager.OnVideoLeftApplication -= HandleVideoLeftApplication;
+		VideoViewEventManager.OnVideoExpiring -= HandleVideoExpiring;
+
+		RwdVideoViewEventManager.OnRwdVideoLoaded -= HandleRwdVideoLoaded;
+		RwdVideoViewEventManager.OnRwdVideoFailedToLoad -= HandleRwdVideoFailedToLoad;
+		RwdVideoViewEventManager.OnRwdVideoOpened -= HandleRwdVideoOpened;
+		RwdVideoViewEventManager.OnRwdVideoStartedPlaying -= HandleRwdVideoStartedPlaying;
+		RwdVideoViewEventManager.OnRwdVideoFailedToPlay -= HandleRwdVideoFailedToPlay;
+		RwdVideoViewEventManager.OnRwdVideoClicked -= HandleRwdVideoClicked;
+		RwdVideoViewEventManager.OnRwdVideoComplete -= HandleRwdVideoComplete;
+		RwdVideoViewEventManager.OnRwdVideoClosed -= HandleRwdVideoClosed;
+		RwdVideoViewEventManager.OnRwdVideoLeftApplication -= HandleRwdVideoLeftApplication;
+		RwdVideoViewEventManager.OnRwdVideoExpiring -= HandleRwdVideoExpiring;
 	}
 
 	private void ShowRwdVideo()

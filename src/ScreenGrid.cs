@@ -47,10 +47,11 @@ public abstract class ScreenGrid : ScreenObject {
 	protected virtual void solveSelection(int idx) {
 		//set raw pref
 		//whatever the mode is, we need a selection memory
+		int previousIdx = Selected;
 		Selected = idx;
 
 		//raise event
-		event_selection(idx, Selected);
+		event_selection(previousIdx, Selected);
 	}
 
 	protected virtual void event_selection(int previousIdx, int selectIdx) {

@@ -73,10 +73,12 @@ public class ScreenGridUnlock : ScreenGrid {
 		SOUiGridItem item = getItem(idx);
 
 		int state = 0;
+		// Item 0 of a grid that marks its first entry free is owned without being bought.
+		bool owned = pref_unlocks.has(item.name) || (selector.firstIsUnlocked && idx == 0);
 
 		// Price is taken only when the player holds at least that many coins; otherwise the press
 		// does nothing but refresh the grid.
-		if (!pref_unlocks.has(item.name)) {
+		if (!owned) {
 			int mon = MoneyManager.getMoneyCount();
 
 			if (mon >= item.price) {
@@ -87,7 +89,7 @@ public class ScreenGridUnlock : ScreenGrid {
 			}
 		}
 
-		if (state == 0 && pref_unlocks.has(item.name)) {
+		if (state == 0 && owned) {
 			solveSelection(idx);
 			state = 2;
 		}

@@ -69,9 +69,9 @@ public class Snake : ArenaObject
 
         if (cm.current != null)
         {
+            this.partsCountClampMax = cm.current.snake_max_body_part;
             // Start count includes the head, so the body gets one less.
             this.snakeResize( cm.current.snake_start_body_count - 1);
-            this.partsCountClampMax = cm.current.snake_max_body_part;
         }
         else
         {
@@ -155,7 +155,7 @@ public class Snake : ArenaObject
 
             latest.spawnSetup(this, tail);
             latest.launch();
-            latest.dontPlaySoundOnMove = playSoundOnMove;
+            latest.dontPlaySoundOnMove = !playSoundOnMove;
 
             //sprite sorting setupSortingLayerSpriteSorting
             int soi = -this.partsCount;
@@ -186,7 +186,7 @@ public class Snake : ArenaObject
         if ( isInvincible() )
         {
             int remain = countParts() - countToRemove;
-            if ( remain < 1 ) countToRemove += remain;
+            if ( remain < 1 ) countToRemove += remain - 1;
         }
 
         // Larger losses tear faster: removing 40 parts divides each delay by 3.

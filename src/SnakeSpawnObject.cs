@@ -153,7 +153,9 @@ public class SnakeSpawnObject : ArenaSnakeObject {
 		
 		this._modVisible.setAlpha(1);
 
-		this._modLabelCounter.show();
+		if( this._modLabelCounter != null ){
+			this._modLabelCounter.show();
+		}
 
 		if(this.timer != null){
 			this.timer.setFreeze(false);

@@ -129,6 +129,7 @@ public class StatsManager {
 
 		StatsManager.roundTotal.add(1);
 		StatsManager.roundTotalCurrent.add(1);
+		StatsManager.roundTotalSinceLastHighScore.add(1);
 
 	}
 	public static void roundEnd_addTime( float roundTime ){

@@ -107,11 +107,12 @@ public class TouchController : InputObject {
 
 	void updateActiveFinger(){
 
-		// A null finger is only logged; the next line would then throw.
+		// A null finger is logged and the stick is left as it is.
 		InputTouchFinger fng = this._input.getFingerById( this._fingerId, true );
 
 		if( fng == null ){
 			Debug.LogError("no finger at id "+this._fingerId+" ?");
+			return;
 
 		}
 
@@ -125,9 +126,8 @@ public class TouchController : InputObject {
 
 		}
 
-		// The stick keeps the unclamped diff taken before the base moved, so its length can exceed
-		// joyMagn on that frame.
-		this.joystickVector = diff;
+		// The stick is the diff clamped to joyMagn, the stick's maximum length.
+		this.joystickVector = Vector2.ClampMagnitude( diff, this.joyMagn );
 
 
 		this.joyBase.transform.localPosition = (Vector2)this.origin;

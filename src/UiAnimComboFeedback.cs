@@ -61,9 +61,7 @@ public class UiAnimComboFeedback : UiAnimation {
 		base.animUpdate();
 
 		this.owner.transform.position = Vector2.Lerp( originPosition, targetPosition, this.getProgress() );
-		// Adds to the current alpha each frame, so the label reaches full opacity well before
-		// progress is 1.
-		this.setAlpha( this.label.color.a + Mathf.Lerp( 0, 1, this.getProgress() ) );
+		this.setAlpha( Mathf.Lerp( 0, 1, this.getProgress() ) );
 
 	}
 

@@ -30,6 +30,10 @@ public class MenuTests {
 		Assert.Equal(1, ScreenSkins.getSkinIndex());
 		Assert.Contains(skinItem + "1/pivot/outline item_outline", GameRun.screen());
 
+		GameRun.run("press " + skinItem + "0");
+		Assert.Equal(0, ScreenSkins.getSkinIndex());
+		GameRun.run("press " + skinItem + "1");
+
 		GameRun.run("press skins/canvas_skins/back", "press home/canvas_home/tap", "wait 1.5");
 		string arena = GameRun.screen();
 		Assert.Contains("sprite snake/head/symbol skin_lava_head", arena);

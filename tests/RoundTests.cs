@@ -146,6 +146,11 @@ public class RoundTests {
 		snake.removeBodyParts(1);
 		Assert.True(snake.isDead());
 		Assert.Equal("0", snake.bodies_count_label.text);
+
+		GameRun.boot();
+		ChallengeManager.get().normal.snake_start_body_count = 15;
+		GameRun.tap();
+		Assert.Equal(15, GameRun.snake().countUiLength());
 	}
 
 	[Fact]

@@ -176,6 +176,7 @@ public class StartTests {
 		Assert.Equal(11, GameRun.coins());
 		Assert.Equal(0, StatsManager.roundTotalCurrent.get());
 		Assert.Equal(1, StatsManager.roundTotal.get());
+		Assert.Equal(1, StatsManager.roundTotalSinceLastHighScore.get());
 		Assert.False(StatsManager.stat_first_launch);
 	}
 }
